@@ -51,3 +51,6 @@ public class Update
 {
     public int[] cost;
 }
+public class Inapp
+{
+}
