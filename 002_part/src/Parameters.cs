@@ -1,7 +1,6 @@
-/// <summary>
-/// Without [Serializable], Unity's serializer skips this class and its Level, Car and Update
-/// arrays.
-/// </summary>
+using System;
+
+[Serializable]
 public class Parameters
 {
     public float motor;
@@ -37,20 +36,24 @@ public class Parameters
 
 
 }
+[Serializable]
 public class Level
 {
     public string name;
     public int cost;
 }
+[Serializable]
 public class Car
 {
     public string name;
     public int cost;
 }
+[Serializable]
 public class Update
 {
     public int[] cost;
 }
+[Serializable]
 public class Inapp
 {
 }

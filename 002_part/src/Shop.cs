@@ -46,7 +46,7 @@ public class Shop : MonoBehaviour
 						level = PlayerPrefs.GetInt ("tieres" + sc.carIndex);
 						type = "Tieres";
 				}
-		if (level == 4)
+		if (level == 9)
 		{
 			levelLabel.text = "Max";
 			costLabel.text = " ";
