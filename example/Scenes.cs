@@ -44,9 +44,10 @@ public static class Scenes
 		Label("Money", null).gameObject.AddComponent<MoneyLabel>();
 
 		GameObject store = Make("Store", null, false);
-		Make("OpenStore", null).AddComponent<ShowHide>().obj = store;
-		ShowHide close = Make("CloseStore", store).AddComponent<ShowHide>();
-		close.obj = store;
+		ShowHide open = Make("OpenStore", null).AddComponent<ShowHide>();
+		open.show = true;
+		open.obj = store;
+		Make("CloseStore", store).AddComponent<ShowHide>().obj = store;
 		Make("BuyCoins", store).AddComponent<Purchase>().sku = "coins_1000";
 
 		GameObject levels = Make("Levels", null);
