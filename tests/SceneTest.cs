@@ -22,6 +22,11 @@ public abstract class SceneTest
 		Scenes.Garage();
 		Time.Step();
 	}
+	protected static void Drive()
+	{
+		Scenes.Drive();
+		Time.Step();
+	}
 	/// <summary>A tap, then the frame that follows it.</summary>
 	protected static void Click(string name)
 	{
