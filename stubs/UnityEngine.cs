@@ -55,7 +55,6 @@ namespace UnityEngine
 			transform = AddComponent<Transform>();
 			all.Add(this);
 		}
-		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy {
 			get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
