@@ -14,7 +14,7 @@ public class Indicators : MonoBehaviour
 	float size;
 	int level;
 	float pos;
-	float shag;
+	float step;
 
 	/// <summary>
 	/// Recomputes the bar after an upgrade. It does nothing until Start has found pc, and it reuses
@@ -28,7 +28,7 @@ public class Indicators : MonoBehaviour
 						if (type == IndType.engine) {
 								// One upgrade step is a tenth of the span from the base value to
 								// the maximum.
-								shag = (pc.carParams.max_motor [carIndex] - pc.carParams.delta_motor [carIndex]) / 10.0f;
+								step = (pc.carParams.max_motor [carIndex] - pc.carParams.delta_motor [carIndex]) / 10.0f;
 								level = PlayerPrefs.GetInt ("engine" + carIndex);
 								// Runs level + 2 times: the base slice, then level + 1 steps. With
 								// delta 0.5, max 1.0 and level 0, this is 5 + 0.5 = 5.5 tenths of
@@ -37,35 +37,35 @@ public class Indicators : MonoBehaviour
 										if (i == 0) {
 												size += maxSize * (pc.carParams.delta_motor [carIndex] * 10);
 										} else {
-												size += maxSize * (shag * 10);
+												size += maxSize * (step * 10);
 										}
 								}
 								// Marker offset: a maximum of 1 gives 0, and 0.75 gives -7.
 								pos = -28.0f * (1 - pc.carParams.max_motor [carIndex]);
 						} else if (type == IndType.gas) {
-								shag = (pc.carParams.max_gas [carIndex] - pc.carParams.delta_gas [carIndex]) / 10.0f;
+								step = (pc.carParams.max_gas [carIndex] - pc.carParams.delta_gas [carIndex]) / 10.0f;
 								level = PlayerPrefs.GetInt ("fuel" + carIndex);
 								for (int i = 0; i <= level + 1; i ++) {
 										if (i == 0) {
 												size += maxSize * (pc.carParams.delta_gas [carIndex] * 10);
 										} else {
-												size += maxSize * (shag * 10);
+												size += maxSize * (step * 10);
 										}
 								}
 								pos = -28.0f * (1 - pc.carParams.max_gas [carIndex]);
 						} else if (type == IndType.rotation) {
-								shag = (pc.carParams.max_rotate [carIndex] - pc.carParams.delta_rotate [carIndex]) / 10.0f;
+								step = (pc.carParams.max_rotate [carIndex] - pc.carParams.delta_rotate [carIndex]) / 10.0f;
 								level = PlayerPrefs.GetInt ("rotation" + carIndex);
 								for (int i = 0; i <= level + 1; i ++) {
 										if (i == 0) {
 												size += maxSize * (pc.carParams.delta_rotate [carIndex] * 10);
 										} else {
-												size += maxSize * (shag * 10);
+												size += maxSize * (step * 10);
 										}
 								}
 								pos = -28.0f * (1 - pc.carParams.max_rotate [carIndex]);
 						} else if (type == IndType.susp) {
-								shag = (pc.carParams.max_suspension [carIndex] - pc.carParams.delta_suspension [carIndex]) / 10.0f;
+								step = (pc.carParams.max_suspension [carIndex] - pc.carParams.delta_suspension [carIndex]) / 10.0f;
 								// Suspension is stored under "weight", the same key Shop writes.
 								level = PlayerPrefs.GetInt ("weight" + carIndex);
 								for (int i = 0; i <= level + 1; i ++) {
@@ -74,18 +74,18 @@ public class Indicators : MonoBehaviour
 												// result as adding.
 												size = maxSize * (pc.carParams.delta_suspension [carIndex] * 10);
 										} else {
-												size += maxSize * (shag * 10);
+												size += maxSize * (step * 10);
 										}
 								}
 								pos = -28.0f * (1 - pc.carParams.max_suspension [carIndex]);
 						} else if (type == IndType.wheels) {
-								shag = (pc.carParams.max_tieres [carIndex] - pc.carParams.delta_tieres [carIndex]) / 10.0f;
+								step = (pc.carParams.max_tieres [carIndex] - pc.carParams.delta_tieres [carIndex]) / 10.0f;
 								level = PlayerPrefs.GetInt ("tieres" + carIndex);
 								for (int i = 0; i <= level + 1; i ++) {
 										if (i == 0) {
 												size += maxSize * (pc.carParams.delta_tieres [carIndex] * 10);
 										} else {
-												size += maxSize * (shag * 10);
+												size += maxSize * (step * 10);
 										}
 								}
 								pos = -28.0f * (1 - pc.carParams.max_tieres [carIndex]);
@@ -104,57 +104,57 @@ public class Indicators : MonoBehaviour
 		// first.
 		maxSize = gameObject.transform.localScale.x / 10.0f;
 		if (type == IndType.engine) {
-			shag = (pc.carParams.max_motor [carIndex] - pc.carParams.delta_motor [carIndex]) / 10.0f;
+			step = (pc.carParams.max_motor [carIndex] - pc.carParams.delta_motor [carIndex]) / 10.0f;
 			level = PlayerPrefs.GetInt ("engine" + carIndex);
 			for (int i = 0; i <= level + 1; i ++) {
 				if (i == 0) {
 					size += maxSize * (pc.carParams.delta_motor [carIndex] * 10);
 				} else {
-					size += maxSize * (shag * 10);
+					size += maxSize * (step * 10);
 				}
 			}
 			pos = -28.0f * (1 - pc.carParams.max_motor [carIndex]);
 		} else if (type == IndType.gas) {
-			shag = (pc.carParams.max_gas [carIndex] - pc.carParams.delta_gas [carIndex]) / 10.0f;
+			step = (pc.carParams.max_gas [carIndex] - pc.carParams.delta_gas [carIndex]) / 10.0f;
 			level = PlayerPrefs.GetInt ("fuel" + carIndex);
 			for (int i = 0; i <= level + 1; i ++) {
 				if (i == 0) {
 					size += maxSize * (pc.carParams.delta_gas [carIndex] * 10);
 				} else {
-					size += maxSize * (shag * 10);
+					size += maxSize * (step * 10);
 				}
 			}
 			pos = -28.0f * (1 - pc.carParams.max_gas [carIndex]);
 		} else if (type == IndType.rotation) {
-			shag = (pc.carParams.max_rotate [carIndex] - pc.carParams.delta_rotate [carIndex]) / 10.0f;
+			step = (pc.carParams.max_rotate [carIndex] - pc.carParams.delta_rotate [carIndex]) / 10.0f;
 			level = PlayerPrefs.GetInt ("rotation" + carIndex);
 			for (int i = 0; i <= level + 1; i ++) {
 				if (i == 0) {
 					size += maxSize * (pc.carParams.delta_rotate [carIndex] * 10);
 				} else {
-					size += maxSize * (shag * 10);
+					size += maxSize * (step * 10);
 				}
 			}
 			pos = -28.0f * (1 - pc.carParams.max_rotate [carIndex]);
 		} else if (type == IndType.susp) {
-			shag = (pc.carParams.max_suspension [carIndex] - pc.carParams.delta_suspension [carIndex]) / 10.0f;
+			step = (pc.carParams.max_suspension [carIndex] - pc.carParams.delta_suspension [carIndex]) / 10.0f;
 			level = PlayerPrefs.GetInt ("weight" + carIndex);
 			for (int i = 0; i <= level + 1; i ++) {
 				if (i == 0) {
 					size = maxSize * (pc.carParams.delta_suspension [carIndex] * 10);
 				} else {
-					size += maxSize * (shag * 10);
+					size += maxSize * (step * 10);
 				}
 			}
 			pos = -28.0f * (1 - pc.carParams.max_suspension [carIndex]);
 		} else if (type == IndType.wheels) {
-			shag = (pc.carParams.max_tieres [carIndex] - pc.carParams.delta_tieres [carIndex]) / 10.0f;
+			step = (pc.carParams.max_tieres [carIndex] - pc.carParams.delta_tieres [carIndex]) / 10.0f;
 			level = PlayerPrefs.GetInt ("tieres" + carIndex);
 			for (int i = 0; i <= level + 1; i ++) {
 				if (i == 0) {
 					size += maxSize * (pc.carParams.delta_tieres [carIndex] * 10);
 				} else {
-					size += maxSize * (shag * 10);
+					size += maxSize * (step * 10);
 				}
 			}
 			pos = -28.0f * (1 - pc.carParams.max_tieres [carIndex]);
