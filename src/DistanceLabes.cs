@@ -31,9 +31,9 @@ public class DistanceLabes : MonoBehaviour {
 			locked = false;
 			distance = PlayerPrefs.GetFloat ("level" + levelNumber);
 			label.text = "Best: " + distance.ToString ("0");
-			float regPoint = PlayerPrefs.GetFloat ("checkPoint" + levelNumber);
+			float checkPoint = PlayerPrefs.GetFloat ("checkPoint" + levelNumber);
 			Debug.Log ("Level " + levelNumber + " " + distance);
-			nextPoint.text = "Reach: " + regPoint.ToString ();
+			nextPoint.text = "Reach: " + checkPoint.ToString ();
 			// Shows the best distance in steps of 200, rounded, so 950 shows "Level 5".
 			levelLable.text = "Level " + (distance / 200).ToString ("0");
 			
@@ -82,9 +82,9 @@ public class DistanceLabes : MonoBehaviour {
 				nextPoint.enabled = true;
 				distance = PlayerPrefs.GetFloat ("level" + levelNumber);
 				label.text = "Best: " + distance.ToString ("0");
-				float regPoint = PlayerPrefs.GetFloat ("checkPoint" + levelNumber);
+				float checkPoint = PlayerPrefs.GetFloat ("checkPoint" + levelNumber);
 				Debug.Log ("Level " + levelNumber + " " + distance);
-				nextPoint.text = "Reach: " + regPoint.ToString ();
+				nextPoint.text = "Reach: " + checkPoint.ToString ();
 				levelLable.text = "Level " + (distance / 200).ToString ("0");
 			
 				buy.SetActive (true);
