@@ -10,7 +10,7 @@ public class UV : UnityEngine.MonoBehaviour
     #region Methods
     public virtual void Start()
     {
-        this.mesh = ((UnityEngine.MeshFilter)this.transform.GetComponent(typeof(UnityEngine.MeshFilter))).mesh;
+        this.mesh = this.transform.GetComponent<UnityEngine.MeshFilter>().mesh;
         this.lastUV = this.mesh.uv;
     }
     public virtual void Update()

@@ -102,10 +102,6 @@ namespace UnityEngine
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
-		}
 		public T GetComponent<T>() where T : Component
 		{
 			return gameObject.GetComponent<T>();
